@@ -1,0 +1,11 @@
+namespace ALLETIXEntityFramwork.Models.Response
+{
+    public class MonthVM
+    {
+        public int MonthId { get; set; }
+        public string MonthName { get; set; }
+        public int MonthNo { get; set; }
+        public int PriorityNo { get; set; }
+        public int LanguageId { get; set; }
+    }
+}

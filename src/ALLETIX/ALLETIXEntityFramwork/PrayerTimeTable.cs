@@ -1,0 +1,18 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+
+namespace ALLETIXEntityFramwork
+{
+    public partial class PrayerTimeTable
+    {
+        [Key]
+        public int PrayerTimeId { get; set; }
+        public string PrayerName { get; set; }
+        public string PrayerTime { get; set; }
+        public int? PrayerPriorityNo { get; set; }
+        public int? PrayerTypeId { get; set; }
+        public int? IsActive { get; set; }
+        public int? IsDeleted { get; set; }
+        public DateTime? InsertDateTime { get; set; }
+    }
+}
