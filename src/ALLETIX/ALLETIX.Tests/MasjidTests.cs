@@ -8,11 +8,11 @@ namespace ALLETIX.Tests
     // ALLETIX.sql holds the one Masjid row, id 1.
     public class MasjidTests
     {
-        static object Masjid(string name, string iban = "IE29AIBK93115212345678", int isDeleted = 0)
+        static object Masjid(string name, string iban = "IE29AIBK93115212345678", int isDeleted = 0, int masjidId = 1)
         {
             return new
             {
-                MasjidId = 1, MasjidName = name, MasjidAddress = "1 Main Street", MasjidEircode = "D01 F5P2", MasjidHandlingPerson = "Imam",
+                MasjidId = masjidId, MasjidName = name, MasjidAddress = "1 Main Street", MasjidEircode = "D01 F5P2", MasjidHandlingPerson = "Imam",
                 MasjidHandlingContactNo = "0851234567", BankName = "AIB", BankAddress = "Dublin", AccountTitle = "Masjid", IBAN = iban,
                 BIC = "AIBKIE2D", RegisteredCharityNo = "CHY 1", Quote = "Peace", GoogleMap = "map", IsDeleted = isDeleted,
             };
@@ -34,6 +34,9 @@ namespace ALLETIX.Tests
             var masjid = await Api.Get("Masjid/GetMasjidById/1");
             Assert.Equal(name, (string)masjid["MasjidName"]);
             Assert.Equal("AIBKIE2D", (string)masjid["BIC"]);
+            // The query's id picks the row: a body without MasjidId changes it all the same.
+            await Api.Put("Masjid/PutMasjid?id=1", Masjid(name + " 2", masjidId: 0));
+            Assert.Equal(name + " 2", (string)(await Api.Get("Masjid/GetMasjidById/1"))["MasjidName"]);
         }
 
         [Fact]

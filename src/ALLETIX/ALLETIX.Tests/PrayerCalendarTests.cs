@@ -1,3 +1,4 @@
+using ALLETIXEntityFramwork;
 using Newtonsoft.Json.Linq;
 using System.Linq;
 using System.Net;
@@ -61,6 +62,27 @@ namespace ALLETIX.Tests
             int m = Api.NewNo();
             var days = await RamadanDays(m + 1, m, new[] { m, 2 }, new[] { m + 1, 28 }, new[] { m, 3 }, new[] { m + 1, 27 }, new[] { m + 1, 29 });
             Assert.Equal(new[] { $"{m + 1}/28", $"{m + 1}/29", $"{m}/2" }, days);
+        }
+
+        [Fact]
+        public async Task GetRamadanPrayerCalendarIndexVMList_ErrorKeepsItsStackTrace()
+        {
+            // A day written by hand without its DayId makes the list fail: the caller gets the message alone.
+            using (var db = new ALLETIXEntities())
+            {
+                var day = db.PrayerCalendar.Add(new PrayerCalendar { MonthId = Api.NewNo(), IsDeleted = 0 }).Entity;
+                db.SaveChanges();
+                try
+                {
+                    await Api.Refuses(HttpMethod.Get, "PrayerCalendar/GetRamadanPrayerCalendarIndexVMList", null, HttpStatusCode.NotFound,
+                        "Get Ramdan Prayer Calendar Index has error Occurred. Nullable object must have a value.");
+                }
+                finally
+                {
+                    db.PrayerCalendar.Remove(day);
+                    db.SaveChanges();
+                }
+            }
         }
 
         [Fact]

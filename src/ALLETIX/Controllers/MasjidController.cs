@@ -140,7 +140,7 @@ namespace ALLETIX.Controllers
                 {
                     return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid Masjid Input Data");
                 }
-                entity.MasjidId = vm.MasjidId;
+                entity.MasjidId = id;
                 entity.MasjidName = vm.MasjidName;
                 entity.MasjidAddress = vm.MasjidAddress;
                 entity.MasjidEircode = vm.MasjidEircode;

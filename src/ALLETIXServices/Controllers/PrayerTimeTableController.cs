@@ -42,7 +42,7 @@ namespace ALLETIX.Controllers
             }
             catch (Exception ex)
             {
-                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Get Prayer TimeTable Index has error Occurred. " + ex.Message + ex.StackTrace + ex.Source);
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Get Prayer TimeTable Index has error Occurred. " + ex.Message);
             }
         }     
         
@@ -64,7 +64,7 @@ namespace ALLETIX.Controllers
             }
             catch (Exception ex)
             {
-                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Get Farz Prayer TimeTable has error Occurred. " + ex.Message + ex.StackTrace + ex.Source);
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Get Farz Prayer TimeTable has error Occurred. " + ex.Message);
             }
         }       
         

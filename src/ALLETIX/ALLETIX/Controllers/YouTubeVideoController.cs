@@ -60,7 +60,7 @@ namespace ALLETIX.Controllers
             }
             catch (Exception ex)
             {
-                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Get YouTube Video Index has error Occurred. " + ex.Message + ex.StackTrace + ex.Source);
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Get YouTube Video Index has error Occurred. " + ex.Message);
             }
         }
 

@@ -45,7 +45,7 @@ namespace ALLETIX.Controllers
             }
             catch (Exception ex)
             {
-                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Get Prayer Calendar Index has error Occurred. " + ex.Message + ex.StackTrace + ex.Source);
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Get Prayer Calendar Index has error Occurred. " + ex.Message);
             }
         }
 
@@ -68,7 +68,7 @@ namespace ALLETIX.Controllers
             }
             catch (Exception ex)
             {
-                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Get Ramdan Prayer Calendar Index has error Occurred. " + ex.Message + ex.StackTrace + ex.Source);
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Get Ramdan Prayer Calendar Index has error Occurred. " + ex.Message);
             }
         }
         [HttpGet]
@@ -90,7 +90,7 @@ namespace ALLETIX.Controllers
             }
             catch (Exception ex)
             {
-                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Get Start Time Prayer Calendar Index has error Occurred. " + ex.Message + ex.StackTrace + ex.Source);
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Get Start Time Prayer Calendar Index has error Occurred. " + ex.Message);
             }
         }
 
@@ -113,7 +113,7 @@ namespace ALLETIX.Controllers
             }
             catch (Exception ex)
             {
-                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Get Jamat Time Prayer Calendar Index has error Occurred. " + ex.Message + ex.StackTrace + ex.Source);
+                return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Get Jamat Time Prayer Calendar Index has error Occurred. " + ex.Message);
             }
         }
 
