@@ -65,7 +65,7 @@ namespace ALLETIX.Tests
         }
 
         [Fact]
-        public async Task GetRamadanPrayerCalendarIndexVMList_ErrorKeepsItsStackTrace()
+        public async Task GetRamadanPrayerCalendarIndexVMList_ErrorGivesTheMessageAlone()
         {
             // A day written by hand without its DayId makes the list fail: the caller gets the message alone.
             using (var db = new ALLETIXEntities())
