@@ -8,7 +8,7 @@ namespace ALLETIX.Tests
 {
     public class MyLoginTests
     {
-        // No job adds users: the test writes them as the admin would, straight into the database.
+        // No action adds users: the test writes them as the admin would, straight into the database.
         static string AddUser(bool isActive, int isDeleted)
         {
             string name = "admin" + Api.NewNo();

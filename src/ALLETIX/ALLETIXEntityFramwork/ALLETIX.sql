@@ -1,5 +1,5 @@
 -- ALLETIX database (PostgreSQL): the tables as EF Core maps the entities of ALLETIXEntityFramwork,
--- and the one Masjid row and one RamadanMonth row that no job creates.
+-- and the one Masjid row and one RamadanMonth row that no action creates.
 
 CREATE TABLE "Month" (
     "MonthId" serial PRIMARY KEY,
