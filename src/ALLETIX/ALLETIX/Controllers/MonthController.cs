@@ -44,8 +44,8 @@ namespace ALLETIX.Controllers
                     return Request.CreateErrorResponse(HttpStatusCode.NotFound, "No Month Record Found");
                 }
 
-                var settingVM = new List<MonthVM>();
-                settingVM = lstGetMonthList.Select(b => new MonthVM
+                var lstMonthVM = new List<MonthVM>();
+                lstMonthVM = lstGetMonthList.Select(b => new MonthVM
                 {
                     MonthId = b.MonthId,
                     MonthName = b.MonthName.ToString(),
@@ -53,7 +53,7 @@ namespace ALLETIX.Controllers
                     PriorityNo = b.PriorityNo.Value,
                     LanguageId = b.LanguageId,
                 }).ToList();
-                return Request.CreateResponse(HttpStatusCode.OK, settingVM);
+                return Request.CreateResponse(HttpStatusCode.OK, lstMonthVM);
             }
             catch (Exception ex)
             {
@@ -88,8 +88,8 @@ namespace ALLETIX.Controllers
                     return Request.CreateErrorResponse(HttpStatusCode.NotFound, "No Month Record Found");
                 }
 
-                var settingVM = new List<MonthVM>();
-                settingVM = lstGetMonthList.Select(b => new MonthVM
+                var lstMonthVM = new List<MonthVM>();
+                lstMonthVM = lstGetMonthList.Select(b => new MonthVM
                 {
                     MonthId = b.MonthId,
                     MonthName = b.MonthName.ToString(),
@@ -97,7 +97,7 @@ namespace ALLETIX.Controllers
                     PriorityNo = b.PriorityNo.Value,
                     LanguageId = b.LanguageId,
                 }).ToList();
-                return Request.CreateResponse(HttpStatusCode.OK, settingVM);
+                return Request.CreateResponse(HttpStatusCode.OK, lstMonthVM);
             }
             catch (Exception ex)
             {
@@ -136,14 +136,14 @@ namespace ALLETIX.Controllers
 
                 DateTime date = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Month);
 
-                Month dto = new Month();
-                dto.MonthName = vm.Name;
-                dto.MonthNo = vm.No;
-                dto.PriorityNo = vm.PriorityNo;
-                dto.IsDeleted = 0;
-                dto.LanguageId = vm.LanguageId;
+                Month objMonth = new Month();
+                objMonth.MonthName = vm.Name;
+                objMonth.MonthNo = vm.No;
+                objMonth.PriorityNo = vm.PriorityNo;
+                objMonth.IsDeleted = 0;
+                objMonth.LanguageId = vm.LanguageId;
 
-                unitofwork.MonthMaster.Add(dto);
+                unitofwork.MonthMaster.Add(objMonth);
                 await unitofwork.MonthMaster.Save();
 
                 return Request.CreateResponse(HttpStatusCode.Created, "Month Details have been Inserted successfully.");
@@ -194,21 +194,21 @@ namespace ALLETIX.Controllers
                     return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid Month Input Data");
                 }
 
-                Month setting = new Month();
+                Month objMonth = new Month();
 
-                setting = lstMonth.FirstOrDefault();
-                if (setting == null)
+                objMonth = lstMonth.FirstOrDefault();
+                if (objMonth == null)
                 {
                     return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid Month Input Data");
                 }
 
-                setting.MonthName = vm.Name;
-                setting.MonthNo = vm.No;
-                setting.PriorityNo = vm.PriorityNo;
-                setting.IsDeleted = 0;
-                setting.LanguageId = vm.LanguageId;
+                objMonth.MonthName = vm.Name;
+                objMonth.MonthNo = vm.No;
+                objMonth.PriorityNo = vm.PriorityNo;
+                objMonth.IsDeleted = 0;
+                objMonth.LanguageId = vm.LanguageId;
 
-                unitofwork.MonthMaster.Update(setting);
+                unitofwork.MonthMaster.Update(objMonth);
                 await unitofwork.MonthMaster.Save();
 
                 return Request.CreateResponse(HttpStatusCode.Created, "Month Details have been Updated successfully.");

@@ -196,16 +196,16 @@ namespace ALLETIX.Controllers
                   return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid Is Deleted");
                 }
 
-                var predicate = await unitofwork.PrayerTimeTableMaster.Find(c => c.PrayerTimeId == id && c.IsDeleted == 0);
+                var lstPrayerTimeTable = await unitofwork.PrayerTimeTableMaster.Find(c => c.PrayerTimeId == id && c.IsDeleted == 0);
 
-                if (predicate == null)
+                if (lstPrayerTimeTable == null)
                 {
                     return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid Prayer TimeTable Input Data");
                 }
 
                 PrayerTimeTable obj = new PrayerTimeTable();               
 
-                obj = predicate.FirstOrDefault();
+                obj = lstPrayerTimeTable.FirstOrDefault();
 
                 obj.PrayerName                 = vm.PrayerName;
                 obj.PrayerTime                 = vm.PrayerTime;
@@ -265,16 +265,16 @@ namespace ALLETIX.Controllers
                   return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid Is Deleted");
                 }
 
-                var predicate = await unitofwork.PrayerTimeTableMaster.Find(c => c.PrayerTimeId == id && c.IsDeleted == 0);
+                var lstPrayerTimeTable = await unitofwork.PrayerTimeTableMaster.Find(c => c.PrayerTimeId == id && c.IsDeleted == 0);
 
-                if (predicate == null)
+                if (lstPrayerTimeTable == null)
                 {
                     return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid Prayer TimeTable Input Data");
                 }
 
                 PrayerTimeTable obj = new PrayerTimeTable();               
 
-                obj = predicate.FirstOrDefault();
+                obj = lstPrayerTimeTable.FirstOrDefault();
 
                 obj.IsDeleted                  = vm.IsDeleted;
                 obj.InsertDateTime             = DateTime.Now;

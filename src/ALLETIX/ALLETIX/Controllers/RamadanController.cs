@@ -92,16 +92,16 @@ namespace ALLETIX.Controllers
                   return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid End Month");
                 }
                 
-                var predicate = await unitofwork.RamadanMaster.Find(c => c.RamadanId == id);
+                var lstRamadanMonth = await unitofwork.RamadanMaster.Find(c => c.RamadanId == id);
 
-                if (predicate == null)
+                if (lstRamadanMonth == null)
                 {
                     return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid Prayer TimeTable Input Data");
                 }
 
                 RamadanMonth obj = new RamadanMonth();               
 
-                obj = predicate.FirstOrDefault();
+                obj = lstRamadanMonth.FirstOrDefault();
 
                 obj.RamadanStartDay               = vm.RamadanStartDay;
                 obj.RamadanStartMonth             = vm.RamadanStartMonth;
