@@ -134,8 +134,7 @@ namespace ALLETIX.Controllers
                     return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid Masjid Input Data");
                 }
 
-                Masjid entity = new Masjid();
-                entity = masjids.FirstOrDefault();
+                Masjid entity = masjids.FirstOrDefault();
                 if (entity == null)
                 {
                     return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid Masjid Input Data");

@@ -29,9 +29,7 @@ namespace ALLETIX.Controllers
         {
             try
             {
-                var GetMonthList = await unitofwork.MonthMaster.GetAll();
-
-                IEnumerable<Month> lstGetMonthList = GetMonthList;
+                IEnumerable<Month> lstGetMonthList = await unitofwork.MonthMaster.GetAll();
 
                 if (lstGetMonthList == null)
                 {
@@ -44,8 +42,7 @@ namespace ALLETIX.Controllers
                     return Request.CreateErrorResponse(HttpStatusCode.NotFound, "No Month Record Found");
                 }
 
-                var lstMonthVM = new List<MonthVM>();
-                lstMonthVM = lstGetMonthList.Select(b => new MonthVM
+                var lstMonthVM = lstGetMonthList.Select(b => new MonthVM
                 {
                     MonthId = b.MonthId,
                     MonthName = b.MonthName.ToString(),
@@ -73,9 +70,7 @@ namespace ALLETIX.Controllers
                     return Request.CreateErrorResponse(HttpStatusCode.NotFound, "Invalid Month Data");
                 }
 
-                var GetMonthList = await unitofwork.MonthMaster.GetAll();
-
-                IEnumerable<Month> lstGetMonthList = GetMonthList;
+                IEnumerable<Month> lstGetMonthList = await unitofwork.MonthMaster.GetAll();
 
                 if (lstGetMonthList == null)
                 {
@@ -88,8 +83,7 @@ namespace ALLETIX.Controllers
                     return Request.CreateErrorResponse(HttpStatusCode.NotFound, "No Month Record Found");
                 }
 
-                var lstMonthVM = new List<MonthVM>();
-                lstMonthVM = lstGetMonthList.Select(b => new MonthVM
+                var lstMonthVM = lstGetMonthList.Select(b => new MonthVM
                 {
                     MonthId = b.MonthId,
                     MonthName = b.MonthName.ToString(),
@@ -133,8 +127,6 @@ namespace ALLETIX.Controllers
                 {
                     return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid Month Priority No.");
                 }
-
-                DateTime date = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Month);
 
                 Month objMonth = new Month();
                 objMonth.MonthName = vm.Name;
@@ -183,20 +175,14 @@ namespace ALLETIX.Controllers
                     return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid Month Priority No.");
                 }
 
-                DateTime date = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Month);
-
-                var GetOldMonthData = await unitofwork.MonthMaster.Find(c => c.MonthId == id && c.IsDeleted == 0);
-
-                IEnumerable<Month> lstMonth = GetOldMonthData;
+                IEnumerable<Month> lstMonth = await unitofwork.MonthMaster.Find(c => c.MonthId == id && c.IsDeleted == 0);
 
                 if (lstMonth == null)
                 {
                     return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid Month Input Data");
                 }
 
-                Month objMonth = new Month();
-
-                objMonth = lstMonth.FirstOrDefault();
+                Month objMonth = lstMonth.FirstOrDefault();
                 if (objMonth == null)
                 {
                     return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid Month Input Data");

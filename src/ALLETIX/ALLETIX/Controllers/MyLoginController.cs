@@ -40,8 +40,7 @@ namespace ALLETIX.Controllers
                     return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid Password");
                 }
 
-                var GetUser = await unitofwork.UserMaster.GetAll();
-                IEnumerable<User> lstGetUser = GetUser;
+                IEnumerable<User> lstGetUser = await unitofwork.UserMaster.GetAll();
                 lstGetUser = lstGetUser.Where(c => c.UserName == v.UserName && c.UserPassword == v.Password && c.IsDeleted == 0 && c.IsActive == true);
 
                 if (!lstGetUser.Any())

@@ -303,8 +303,7 @@ namespace ALLETIX.Controllers
                 {
                     return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid Prayer Calendar Input Data");
                 }
-                PrayerCalendar obj = new PrayerCalendar();
-                obj = dbPrayerCalendar.FirstOrDefault();
+                PrayerCalendar obj = dbPrayerCalendar.FirstOrDefault();
                 if (obj == null)
                 {
                     return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid Prayer Calendar Input Data");
@@ -402,8 +401,7 @@ namespace ALLETIX.Controllers
                 {
                     return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid Prayer Calendar Input Data");
                 }
-                PrayerCalendar obj = new PrayerCalendar();
-                obj = dbPrayerCalendar.FirstOrDefault();
+                PrayerCalendar obj = dbPrayerCalendar.FirstOrDefault();
                 if (obj == null)
                 {
                     return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid Prayer Calendar Input Data");

@@ -203,9 +203,7 @@ namespace ALLETIX.Controllers
                     return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid Prayer TimeTable Input Data");
                 }
 
-                PrayerTimeTable obj = new PrayerTimeTable();               
-
-                obj = lstPrayerTimeTable.FirstOrDefault();
+                PrayerTimeTable obj = lstPrayerTimeTable.FirstOrDefault();
 
                 obj.PrayerName                 = vm.PrayerName;
                 obj.PrayerTime                 = vm.PrayerTime;
@@ -272,9 +270,7 @@ namespace ALLETIX.Controllers
                     return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid Prayer TimeTable Input Data");
                 }
 
-                PrayerTimeTable obj = new PrayerTimeTable();               
-
-                obj = lstPrayerTimeTable.FirstOrDefault();
+                PrayerTimeTable obj = lstPrayerTimeTable.FirstOrDefault();
 
                 obj.IsDeleted                  = vm.IsDeleted;
                 obj.InsertDateTime             = DateTime.Now;

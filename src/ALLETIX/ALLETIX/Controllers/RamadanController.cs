@@ -99,9 +99,7 @@ namespace ALLETIX.Controllers
                     return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid Prayer TimeTable Input Data");
                 }
 
-                RamadanMonth obj = new RamadanMonth();               
-
-                obj = lstRamadanMonth.FirstOrDefault();
+                RamadanMonth obj = lstRamadanMonth.FirstOrDefault();
 
                 obj.RamadanStartDay               = vm.RamadanStartDay;
                 obj.RamadanStartMonth             = vm.RamadanStartMonth;

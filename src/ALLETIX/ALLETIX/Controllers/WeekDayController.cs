@@ -58,8 +58,7 @@ namespace ALLETIX.Controllers
                 if (!objWeekDay.Any())
                     return Request.CreateErrorResponse(HttpStatusCode.NotFound, "No WeekDay Record Found");
 
-                List<WeekDayVM> Obj = new List<WeekDayVM>();
-                Obj= objWeekDay.Select(b => new WeekDayVM
+                List<WeekDayVM> Obj = objWeekDay.Select(b => new WeekDayVM
                                  {
                                      DayId = b.DayId,
                                      DayName = b.DayName.ToString(),
@@ -102,8 +101,7 @@ namespace ALLETIX.Controllers
                 if (!objWeekDay.Any())
                     return Request.CreateErrorResponse(HttpStatusCode.NotFound, "No WeekDay Record Found");
 
-                List<WeekDayVM> Obj = new List<WeekDayVM>();
-                Obj= objWeekDay.Select(b => new WeekDayVM
+                List<WeekDayVM> Obj = objWeekDay.Select(b => new WeekDayVM
                                  {
                                      DayId = b.DayId,
                                      DayName = b.DayName.ToString(),
@@ -144,8 +142,6 @@ namespace ALLETIX.Controllers
                     return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid WeekDay No.");
                 if (vm.PriorityNo <= 0)
                     return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid WeekDay Priority No.");
-
-                DateTime dt = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
 
                 // bind Entity Attribute //
                 WeekDay objWeekDay = new WeekDay();
@@ -197,13 +193,10 @@ namespace ALLETIX.Controllers
                 if (vm.PriorityNo <= 0)
                     return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid WeekDay Priority No.");
 
-                DateTime dt = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
-
                 var objWeekDay = await unitofwork.WeekDayMaster.Find(c => c.DayId == id && c.IsDeleted == 0);
                 if (objWeekDay == null)
                     return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid WeekDay Input Data");
-                WeekDay objWeekDayUpd = new WeekDay();
-                objWeekDayUpd = objWeekDay.FirstOrDefault();
+                WeekDay objWeekDayUpd = objWeekDay.FirstOrDefault();
                 if (objWeekDayUpd == null)
                     return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid WeekDay Input Data");
                 #region Bind WeekDay Entity

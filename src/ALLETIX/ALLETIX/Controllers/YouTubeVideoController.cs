@@ -51,8 +51,7 @@ namespace ALLETIX.Controllers
 
             try
             {
-                List<YouTubeVideoVM> ObjYouTubeVideo = await unitofwork.YouTubeVideoMaster.GetYouTubeVideoVMList(id);
-                lstYouTubeVideos = ObjYouTubeVideo;
+                lstYouTubeVideos = await unitofwork.YouTubeVideoMaster.GetYouTubeVideoVMList(id);
                 if (lstYouTubeVideos == null)
                     return Request.CreateErrorResponse(HttpStatusCode.NotFound, "No YouTube Video Index Record Found");
 
@@ -205,8 +204,7 @@ namespace ALLETIX.Controllers
                 if (objYouTubeVideos == null)
                     return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid YouTube Video Input Data");
 
-                YouTubeVideo objYouTubeVideo = new YouTubeVideo();
-                objYouTubeVideo = objYouTubeVideos.FirstOrDefault();
+                YouTubeVideo objYouTubeVideo = objYouTubeVideos.FirstOrDefault();
                 if (objYouTubeVideo == null)
                     return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid YouTube Video Input Data");
 
@@ -271,8 +269,7 @@ namespace ALLETIX.Controllers
                 if (objYouTubeVideos == null)
                     return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid YouTube Video Input Data");
 
-                YouTubeVideo objYouTubeVideo = new YouTubeVideo();
-                objYouTubeVideo = objYouTubeVideos.FirstOrDefault();
+                YouTubeVideo objYouTubeVideo = objYouTubeVideos.FirstOrDefault();
                 if (objYouTubeVideo == null)
                     return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Invalid YouTube Video Input Data");
 
