@@ -1,4 +1,4 @@
-#region MyRegion
+#region Using namespaces
 using ALLETIXContracts;
 using ALLETIXEntityFramwork;
 using ALLETIXEntityFramwork.Models.Request;

@@ -58,7 +58,7 @@ namespace ALLETIX.Controllers
                 if (!objWeekDay.Any())
                     return Request.CreateErrorResponse(HttpStatusCode.NotFound, "No WeekDay Record Found");
 
-                List<WeekDayVM> Obj = objWeekDay.Select(b => new WeekDayVM
+                List<WeekDayVM> lstWeekDayVM = objWeekDay.Select(b => new WeekDayVM
                                  {
                                      DayId = b.DayId,
                                      DayName = b.DayName.ToString(),
@@ -68,7 +68,7 @@ namespace ALLETIX.Controllers
                                  }).ToList();
 
                 // return success information in response //
-                return Request.CreateResponse(HttpStatusCode.OK, Obj);
+                return Request.CreateResponse(HttpStatusCode.OK, lstWeekDayVM);
             }
             catch (Exception ex)
             {
@@ -101,7 +101,7 @@ namespace ALLETIX.Controllers
                 if (!objWeekDay.Any())
                     return Request.CreateErrorResponse(HttpStatusCode.NotFound, "No WeekDay Record Found");
 
-                List<WeekDayVM> Obj = objWeekDay.Select(b => new WeekDayVM
+                List<WeekDayVM> lstWeekDayVM = objWeekDay.Select(b => new WeekDayVM
                                  {
                                      DayId = b.DayId,
                                      DayName = b.DayName.ToString(),
@@ -111,7 +111,7 @@ namespace ALLETIX.Controllers
                                  }).ToList();
 
                 // return success information in response //
-                return Request.CreateResponse(HttpStatusCode.OK, Obj);
+                return Request.CreateResponse(HttpStatusCode.OK, lstWeekDayVM);
             }
             catch (Exception ex)
             {
